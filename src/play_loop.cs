@@ -36,7 +36,7 @@ public class play_loop : MonoBehaviour
 
 		}else{
 			SetSprite(pauseSprite);	
-			audio.Play();
+			if(!audio.isPlaying) audio.Play();
 			if(playSprite=="s_rythm"){
 				target.GetComponent<UISprite>().color=new Color32(186,186,186,255);
 			}

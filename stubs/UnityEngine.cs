@@ -107,7 +107,8 @@ namespace UnityEngine
 		public bool isPlaying, loop;
 		public float pitch = 1, time;
 
-		public void Play() => isPlaying = true;
+		// Resumes a paused source; restarts one that is playing.
+		public void Play() => (time, isPlaying) = (isPlaying ? 0 : time, true);
 
 		public void Pause() => isPlaying = false;
 

@@ -14,9 +14,9 @@ public class JobTests
 	[Fact]
 	public void PressTogglesMusicAndSprite()
 	{
-		var lines = Run("press loop\nrelease loop\npress loop");
-		Assert.StartsWith("loop s_pause 186,186,186,255 playing True", lines[1]);
-		Assert.StartsWith("loop s_rythm 255,255,255,255 playing False", lines[2]);
+		var lines = Run("press loop\ntick 5\nrelease loop\npress loop");
+		Assert.StartsWith("loop s_pause 186,186,186,255 playing True pitch 1 time 0.1 ", lines[2]);
+		Assert.StartsWith("loop s_rythm 255,255,255,255 playing False", lines[3]);
 	}
 
 	[Fact]
