@@ -10,7 +10,7 @@ public class play_loop : MonoBehaviour
 	/// Starts true so the first press flips it to false, which shows pauseSprite and starts
 	/// playback.
 	/// </summary>
-	private bool _ispressed=true;
+	private bool _ispaused=true;
 
 	private void Start()
 	{
@@ -24,10 +24,10 @@ public class play_loop : MonoBehaviour
 		// Only the press-down edge toggles; the release call just reapplies the current state.
 		if (ispressed)
 		{
-			_ispressed=!_ispressed;
+			_ispaused=!_ispaused;
 		}
 		
-		if(_ispressed){
+		if(_ispaused){
 			SetSprite(playSprite);
 			audio.Pause();
 			if(playSprite=="s_rythm"){
