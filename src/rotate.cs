@@ -46,7 +46,7 @@ public class rotate : MonoBehaviour
 		// event.
 		transform.GetChild(0).RotateAround(transform.position, rot, _delta*todegree);	
 		_delta=0;
-		_audio.GetComponent<AudioSource>().pitch=(float)0;
+		_audio.GetComponent<AudioSource>().pitch=0;
 		// Accumulates the time since the last drag event; OnDrag uses it as the divisor.
 		_time+=Time.fixedDeltaTime;
 	}else{
@@ -108,7 +108,7 @@ public class rotate : MonoBehaviour
 			rot = new Vector3(0f, 0f, -1f);
 			// Releasing the disc restores normal pitch and reverses the spin direction to the
 			// playing direction.
-			_audio.GetComponent<AudioSource>().pitch=(float)1;
+			_audio.GetComponent<AudioSource>().pitch=1;
 			_time=0;
 		}
 	}
